@@ -1,0 +1,6 @@
+internal class BitString
+{
+    public int len;
+
+    public int val;
+}

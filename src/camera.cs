@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class camera : MonoBehaviour
+{
+    public Transform player;
+
+    private void Start()
+    {
+    }
+
+    private void Update()
+    {
+        Vector3 position = base.transform.position;
+        position.y = 7f;
+        base.transform.position = position;
+    }
+}
