@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LeveL_Handlers : MonoBehaviour
+{
+    public static bool failed_dialouge;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MotorControl : MonoBehaviour
+{
+    public static bool hiderace_speedbtn;
+}
