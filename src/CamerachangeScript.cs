@@ -24,6 +24,9 @@ public class CamerachangeScript : MonoBehaviour {
         else
         {
             showgui = true;
+            GUI_Controller.pausehide_btn = true;
+            CounterTimer.Timerhide_btn = true;
+            CounterTimer.timerstop = true;
             MainCamera.SetActive(true);
             CameraPath.SetActive(false);
         }
@@ -32,6 +35,9 @@ public class CamerachangeScript : MonoBehaviour {
    void Invokecall()
     {
         showgui = true;
+        GUI_Controller.pausehide_btn = true;
+        CounterTimer.Timerhide_btn = true;
+        CounterTimer.timerstop = true;
         MainCamera.SetActive(true);
         CameraPath.SetActive(false);
         PlayerPrefs.SetInt("showcam", 1);

@@ -35,10 +35,10 @@ public class CounterTimer : MonoBehaviour
         counterTimer = GetComponent<CounterTimer>();
         // This is null unless the same GameObject also has a GUI_Controller.
         gUI_Controller = GetComponent<GUI_Controller>();
+        timerstop = false;
     }
     void Start()
     {
-        timerstop = false;
         show_AD = true;
         // level_Time is the countdown length in seconds.
         timeSinceStart = level_Time;

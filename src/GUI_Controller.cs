@@ -33,8 +33,10 @@ public class GUI_Controller : MonoBehaviour {
 		resume=true;
 		missionfailed=false;
 		missionsuccess=false;
+		LeveL_Handlers.failed_dialouge=false;
 	}
 	void Start () {
+		show_AD=true;
 
 		iTween.MoveTo(MainCamera,iTween.Hash("path",iTweenPath.GetPath("path"),"time",100f));
 	}
@@ -168,6 +170,20 @@ public class GUI_Controller : MonoBehaviour {
 
 		}
 
+
+		if (LeveL_Handlers.failed_dialouge) {
+			pausehide_btn=false;
+			CounterTimer.Timerhide_btn=false;
+			GUI.DrawTexture (new Rect (220, 150, 614, 442), Gameover_bg);
+			Time.timeScale = 0f;
+
+			if (GUI.Button (new Rect (420, 400, 84, 92), string.Empty, restartstyle)) {
+				Application.LoadLevel (Application.loadedLevel);
+			}
+			if (GUI.Button (new Rect (540, 400, 84, 92), string.Empty, menustyle)) {
+				Application.LoadLevel ("mainmenu");
+			}
+		}
 
 		// Restores the saved matrix so other OnGUI scripts draw unscaled.
 		GUI.matrix=svMat;

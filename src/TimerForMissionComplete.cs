@@ -9,7 +9,7 @@ public class TimerForMissionComplete : MonoBehaviour
     private void Start()
     {
         base.InvokeRepeating("decreaseTimeRemaining", 1f, 1f);
-        this.timeRemaining += (float)(PlayerPrefs.GetInt("SelectLevel") * 10);
+        this.timeRemaining += (float)(PlayerPrefs.GetInt("LevelSelected") * 10);
     }
 
     private void Update()
