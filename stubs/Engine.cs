@@ -58,10 +58,14 @@ namespace UnityEngine
 
         static void Load()
         {
-            int index = Array.FindIndex(levels, l => string.Equals(l, pending, StringComparison.OrdinalIgnoreCase));
-            if (index < 0) Log($"Level '{pending}' couldn't be loaded because it is not in the list of levels");
+            string name = pending;
             pending = null;
-            if (index < 0) return;
+            int index = Array.FindIndex(levels, l => string.Equals(l, name, StringComparison.OrdinalIgnoreCase));
+            if (index < 0)
+            {
+                Log($"Level '{name}' couldn't be loaded because it is not in the list of levels");
+                return;
+            }
             objects.Clear();
             calls.Clear();
             routines.Clear();

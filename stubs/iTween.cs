@@ -10,6 +10,7 @@ using N = System.Numerics;
 public class iTween : MonoBehaviour
 {
     Vector3[] path;
+    float[] lengths;
     float time, elapsed;
 
     public static Hashtable Hash(params object[] args)
@@ -23,17 +24,17 @@ public class iTween : MonoBehaviour
     {
         var tween = target.AddComponent<iTween>();
         tween.path = (Vector3[])args["path"];
+        tween.lengths = tween.path.Skip(1).Select((node, i) => N.Vector3.Distance(tween.path[i].Num, node.Num)).ToArray();
         tween.time = (float)args["time"];
     }
 
     void Update()
     {
         elapsed += Time.deltaTime;
-        float Length(int i) => N.Vector3.Distance(path[i].Num, path[i + 1].Num);
-        float left = Math.Min(elapsed / time, 1) * Enumerable.Range(0, path.Length - 1).Sum(Length);
+        float left = Math.Min(elapsed / time, 1) * lengths.Sum();
         int at = 0;
-        for (; at < path.Length - 2 && left > Length(at); at++) left -= Length(at);
-        transform.position = Vector3.From(N.Vector3.Lerp(path[at].Num, path[at + 1].Num, Length(at) > 0 ? left / Length(at) : 1));
+        for (; at < lengths.Length - 1 && left > lengths[at]; at++) left -= lengths[at];
+        transform.position = Vector3.From(N.Vector3.Lerp(path[at].Num, path[at + 1].Num, lengths[at] > 0 ? left / lengths[at] : 1));
         if (elapsed >= time) gameObject.components.Remove(this);
     }
 }
