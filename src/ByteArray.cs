@@ -21,7 +21,7 @@ public class ByteArray
     public byte[] GetAllBytes()
     {
         byte[] array = new byte[this.stream.Length];
-        this.stream.Position = 0L;
+        this.stream.Position = 0;
         this.stream.Read(array, 0, array.Length);
         return array;
     }

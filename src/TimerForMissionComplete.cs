@@ -8,8 +8,8 @@ public class TimerForMissionComplete : MonoBehaviour
 
     private void Start()
     {
-        base.InvokeRepeating("decreaseTimeRemaining", 1f, 1f);
-        this.timeRemaining += (float)(PlayerPrefs.GetInt("LevelSelected") * 10);
+        InvokeRepeating("decreaseTimeRemaining", 1f, 1f);
+        this.timeRemaining += PlayerPrefs.GetInt("LevelSelected") * 10;
     }
 
     private void Update()

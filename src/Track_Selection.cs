@@ -18,8 +18,8 @@ public class Track_Selection : MonoBehaviour
 
     private void OnGUI()
     {
-        this.scale.x = (float)Screen.width / this.originalWidth;
-        this.scale.y = (float)Screen.height / this.originalHeight;
+        this.scale.x = Screen.width / this.originalWidth;
+        this.scale.y = Screen.height / this.originalHeight;
         this.scale.z = 1f;
         Matrix4x4 matrix = GUI.matrix;
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, this.scale);

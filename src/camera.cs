@@ -10,8 +10,8 @@ public class camera : MonoBehaviour
 
     private void Update()
     {
-        Vector3 position = base.transform.position;
+        Vector3 position = transform.position;
         position.y = 7f;
-        base.transform.position = position;
+        transform.position = position;
     }
 }

@@ -56,8 +56,8 @@ public class car_collide : MonoBehaviour
 
     private void OnGUI()
     {
-        this.scale.x = (float)Screen.width / this.originalWidth;
-        this.scale.y = (float)Screen.height / this.originalHeight;
+        this.scale.x = Screen.width / this.originalWidth;
+        this.scale.y = Screen.height / this.originalHeight;
         this.scale.z = 1f;
         Matrix4x4 matrix = GUI.matrix;
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, this.scale);
@@ -66,12 +66,12 @@ public class car_collide : MonoBehaviour
 
     private void OnTriggerEnter(Collider other)
     {
-        Debug.Log("Name" + base.transform.name);
+        Debug.Log("Name" + transform.name);
         if (other.tag != "Player")
         {
             return;
         }
-        if (base.transform.name == "Plane1")
+        if (transform.name == "Plane1")
         {
             CounterTimer.timeSinceStart = 50f;
             this.partcal_happy1.SetActive(true);
@@ -82,7 +82,7 @@ public class car_collide : MonoBehaviour
             GoogleMobileAdsDemoScript.ShowInterstitial();
             return;
         }
-        if (base.transform.name == "Plane2")
+        if (transform.name == "Plane2")
         {
             CounterTimer.timeSinceStart = 55f;
             this.partcal_happy2.SetActive(true);
@@ -91,7 +91,7 @@ public class car_collide : MonoBehaviour
             GoogleMobileAdsDemoScript.ShowInterstitial();
             return;
         }
-        if (base.transform.name == "Plane3")
+        if (transform.name == "Plane3")
         {
             CounterTimer.timeSinceStart = 60f;
             this.partcal_happy3.SetActive(true);
@@ -101,7 +101,7 @@ public class car_collide : MonoBehaviour
             GoogleMobileAdsDemoScript.ShowInterstitial();
             return;
         }
-        if (base.transform.name == "Plane4")
+        if (transform.name == "Plane4")
         {
             CounterTimer.timeSinceStart = 65f;
             this.partcal_happy4.SetActive(true);
@@ -110,7 +110,7 @@ public class car_collide : MonoBehaviour
             GoogleMobileAdsDemoScript.ShowInterstitial();
             return;
         }
-        if (base.transform.name == "Plane5")
+        if (transform.name == "Plane5")
         {
             CounterTimer.timeSinceStart = 70f;
             this.partcal_happy5.SetActive(true);
@@ -120,7 +120,7 @@ public class car_collide : MonoBehaviour
             GoogleMobileAdsDemoScript.ShowInterstitial();
             return;
         }
-        if (base.transform.name == "Plane6")
+        if (transform.name == "Plane6")
         {
             this.partcal_happy6.SetActive(true);
             CounterTimer.timeSinceStart = 75f;
@@ -129,7 +129,7 @@ public class car_collide : MonoBehaviour
             GoogleMobileAdsDemoScript.ShowInterstitial();
             return;
         }
-        if (base.transform.name == "Plane7")
+        if (transform.name == "Plane7")
         {
             this.partcal_happy7.SetActive(true);
             CounterTimer.timeSinceStart = 80f;
@@ -138,7 +138,7 @@ public class car_collide : MonoBehaviour
             GoogleMobileAdsDemoScript.ShowInterstitial();
             return;
         }
-        if (base.transform.name == "Plane8")
+        if (transform.name == "Plane8")
         {
             this.partcal_happy8.SetActive(true);
             this.StartCoroutine("waitforparticals8");
@@ -147,7 +147,7 @@ public class car_collide : MonoBehaviour
             GoogleMobileAdsDemoScript.ShowInterstitial();
             return;
         }
-        if (base.transform.name == "Plane9")
+        if (transform.name == "Plane9")
         {
             this.partcal_happy9.SetActive(true);
             this.StartCoroutine("waitforparticals9");
@@ -156,7 +156,7 @@ public class car_collide : MonoBehaviour
             GoogleMobileAdsDemoScript.ShowInterstitial();
             return;
         }
-        if (base.transform.name == "Plane10")
+        if (transform.name == "Plane10")
         {
             this.partcal_happy10.SetActive(true);
             this.StartCoroutine("waitforparticals10");

@@ -46,8 +46,8 @@ public class mainmenu : MonoBehaviour
 
     private void OnGUI()
     {
-        this.scale.x = (float)Screen.width / this.originalWidth;
-        this.scale.y = (float)Screen.height / this.originalHeight;
+        this.scale.x = Screen.width / this.originalWidth;
+        this.scale.y = Screen.height / this.originalHeight;
         this.scale.z = 1f;
         Matrix4x4 matrix = GUI.matrix;
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, this.scale);
@@ -73,6 +73,6 @@ public class mainmenu : MonoBehaviour
 
     private void menubtnsound()
     {
-        base.audio.PlayOneShot(this.buttonSound);
+        audio.PlayOneShot(this.buttonSound);
     }
 }
