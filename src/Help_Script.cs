@@ -24,7 +24,7 @@ public class Help_Script : MonoBehaviour {
 		scale.z = 1;
 		var svMat = GUI.matrix;
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);
-		GUI.DrawTexture(new Rect(0 ,0, 1024, 768),hintbg);
+		GUI.DrawTexture(new Rect(0 ,0, originalWidth, originalHeight),hintbg);
 		if(GUI.Button(new Rect(70,600,110,120),"",back))	
 		{
 			Handheld.SetActivityIndicatorStyle(AndroidActivityIndicatorStyle.Large);

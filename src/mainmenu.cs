@@ -51,7 +51,7 @@ public class mainmenu : MonoBehaviour
         this.scale.z = 1f;
         Matrix4x4 matrix = GUI.matrix;
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, this.scale);
-        GUI.DrawTexture(new Rect(0f, 0f, 1024f, 768f), this.MenuBg);
+        GUI.DrawTexture(new Rect(0f, 0f, this.originalWidth, this.originalHeight), this.MenuBg);
         GUI.DrawTexture(new Rect(500f, 0f, 512f, 245f), this.logo);
         if (GUI.Button(new Rect(660f, 480f, 184f, 132f), string.Empty, this.play))
         {
