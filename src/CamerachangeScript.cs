@@ -26,7 +26,7 @@ public class CamerachangeScript : MonoBehaviour {
             showgui = true;
             GUI_Controller.pausehide_btn = true;
             CounterTimer.Timerhide_btn = true;
-            CounterTimer.timerstop = true;
+            CounterTimer.timerRunning = true;
             MainCamera.SetActive(true);
             CameraPath.SetActive(false);
         }
@@ -37,7 +37,7 @@ public class CamerachangeScript : MonoBehaviour {
         showgui = true;
         GUI_Controller.pausehide_btn = true;
         CounterTimer.Timerhide_btn = true;
-        CounterTimer.timerstop = true;
+        CounterTimer.timerRunning = true;
         MainCamera.SetActive(true);
         CameraPath.SetActive(false);
         PlayerPrefs.SetInt("showcam", 1);

@@ -5,7 +5,7 @@ public class CounterTimer : MonoBehaviour
     public Vector3 scale;
     public GUIStyle timertext;
     public Texture timerstyle;
-    public static float timeSinceStart = 0;
+    public static float timeRemaining = 0;
 
     private float startTime;
     private float restSeconds;
@@ -25,7 +25,7 @@ public class CounterTimer : MonoBehaviour
     public int level_Time;
     public static bool Timerhide_btn;
     public GameObject Healthdow;
-    public static bool timerstop;
+    public static bool timerRunning;
 	public float originalWidth = 1024; 
 	public float originalHeight = 768;
     // Use this for initialization
@@ -35,13 +35,13 @@ public class CounterTimer : MonoBehaviour
         counterTimer = GetComponent<CounterTimer>();
         // This is null unless the same GameObject also has a GUI_Controller.
         gUI_Controller = GetComponent<GUI_Controller>();
-        timerstop = false;
+        timerRunning = false;
     }
     void Start()
     {
         show_AD = true;
         // level_Time is the countdown length in seconds.
-        timeSinceStart = level_Time;
+        timeRemaining = level_Time;
         restSeconds = countDownSeconds;
         roundedRestSeconds = Mathf.CeilToInt(restSeconds);
         displaySeconds = roundedRestSeconds % 60;
@@ -51,18 +51,17 @@ public class CounterTimer : MonoBehaviour
     }
     void Update()
     {
-        // The countdown only runs while timerstop is true.
-        if(timerstop == true)
+        if(timerRunning == true)
         {
-            timeSinceStart -= Time.deltaTime;
+            timeRemaining -= Time.deltaTime;
         }
 
         // Time is clamped at zero and failure is logged once. If time rises above zero again, it
         // can be reported again.
-        if (timeSinceStart <= 0)
+        if (timeRemaining <= 0)
         {
-            timeSinceStart -= Time.deltaTime;
-            timeSinceStart = 0;
+            timeRemaining -= Time.deltaTime;
+            timeRemaining = 0;
             if (!isCalled)
             {
                 isCalled = true;
@@ -89,7 +88,7 @@ public class CounterTimer : MonoBehaviour
         {
             GUI.DrawTexture(new Rect(25, 100, 188, 72), timerstyle);
             // The int cast drops the fraction, so 9.7 seconds shows as 9.
-            GUI.Label(new Rect(130, 115, 300, 50), (int)timeSinceStart + string.Empty, timertext);
+            GUI.Label(new Rect(130, 115, 300, 50), (int)timeRemaining + string.Empty, timertext);
         }
 
         if (restSeconds <= 10)

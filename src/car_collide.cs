@@ -48,7 +48,7 @@ public class car_collide : MonoBehaviour
 
     private void Update()
     {
-        if (CounterTimer.timeSinceStart <= 0f)
+        if (CounterTimer.timeRemaining <= 0f)
         {
             LeveL_Handlers.failed_dialouge = true;
         }
@@ -73,7 +73,7 @@ public class car_collide : MonoBehaviour
         }
         if (transform.name == "Plane1")
         {
-            CounterTimer.timeSinceStart = 50f;
+            CounterTimer.timeRemaining = 50f;
             this.partcal_happy1.SetActive(true);
             Debug.Log("partical 1");
             this.StartCoroutine("waitforparticals1");
@@ -84,7 +84,7 @@ public class car_collide : MonoBehaviour
         }
         if (transform.name == "Plane2")
         {
-            CounterTimer.timeSinceStart = 55f;
+            CounterTimer.timeRemaining = 55f;
             this.partcal_happy2.SetActive(true);
             this.StartCoroutine("waitforparticals2");
             GUI_Controller.missionsuccess = true;
@@ -93,7 +93,7 @@ public class car_collide : MonoBehaviour
         }
         if (transform.name == "Plane3")
         {
-            CounterTimer.timeSinceStart = 60f;
+            CounterTimer.timeRemaining = 60f;
             this.partcal_happy3.SetActive(true);
             this.StartCoroutine("waitforparticals3");
             this.StartCoroutine(this.waitforcongratulation_Ad());
@@ -103,7 +103,7 @@ public class car_collide : MonoBehaviour
         }
         if (transform.name == "Plane4")
         {
-            CounterTimer.timeSinceStart = 65f;
+            CounterTimer.timeRemaining = 65f;
             this.partcal_happy4.SetActive(true);
             this.StartCoroutine("waitforparticals4");
             GUI_Controller.missionsuccess = true;
@@ -112,7 +112,7 @@ public class car_collide : MonoBehaviour
         }
         if (transform.name == "Plane5")
         {
-            CounterTimer.timeSinceStart = 70f;
+            CounterTimer.timeRemaining = 70f;
             this.partcal_happy5.SetActive(true);
             this.StartCoroutine("waitforparticals5");
             this.StartCoroutine(this.waitforcongratulation_Ad());
@@ -123,7 +123,7 @@ public class car_collide : MonoBehaviour
         if (transform.name == "Plane6")
         {
             this.partcal_happy6.SetActive(true);
-            CounterTimer.timeSinceStart = 75f;
+            CounterTimer.timeRemaining = 75f;
             this.StartCoroutine("waitforparticals6");
             GUI_Controller.missionsuccess = true;
             GoogleMobileAdsDemoScript.ShowInterstitial();
@@ -132,7 +132,7 @@ public class car_collide : MonoBehaviour
         if (transform.name == "Plane7")
         {
             this.partcal_happy7.SetActive(true);
-            CounterTimer.timeSinceStart = 80f;
+            CounterTimer.timeRemaining = 80f;
             this.StartCoroutine("waitforparticals7");
             GUI_Controller.missionsuccess = true;
             GoogleMobileAdsDemoScript.ShowInterstitial();
@@ -142,7 +142,7 @@ public class car_collide : MonoBehaviour
         {
             this.partcal_happy8.SetActive(true);
             this.StartCoroutine("waitforparticals8");
-            CounterTimer.timeSinceStart = 85f;
+            CounterTimer.timeRemaining = 85f;
             GUI_Controller.missionsuccess = true;
             GoogleMobileAdsDemoScript.ShowInterstitial();
             return;
@@ -151,7 +151,7 @@ public class car_collide : MonoBehaviour
         {
             this.partcal_happy9.SetActive(true);
             this.StartCoroutine("waitforparticals9");
-            CounterTimer.timeSinceStart = 90f;
+            CounterTimer.timeRemaining = 90f;
             GUI_Controller.missionsuccess = true;
             GoogleMobileAdsDemoScript.ShowInterstitial();
             return;
@@ -160,7 +160,7 @@ public class car_collide : MonoBehaviour
         {
             this.partcal_happy10.SetActive(true);
             this.StartCoroutine("waitforparticals10");
-            CounterTimer.timeSinceStart = 100f;
+            CounterTimer.timeRemaining = 100f;
             GUI_Controller.missionsuccess = true;
         }
     }

@@ -87,7 +87,7 @@ public class JobTests
     {
         Run("pref showcam 1", "load Level", "wait 50");
         Near(50, 7, -10, Of("MainCamera").position);
-        CounterTimer.timeSinceStart = 1000;
+        CounterTimer.timeRemaining = 1000;
         Run("wait 50");
         Near(50, 7, 40, Of("MainCamera").position);
     }
@@ -118,7 +118,7 @@ public class JobTests
         // Without the GUI, the success panel does not freeze game time.
         Engine.Find("GUI").SetActive(false);
         Run("enter Plane3");
-        Assert.Equal(60, CounterTimer.timeSinceStart);
+        Assert.Equal(60, CounterTimer.timeRemaining);
         Assert.True(Active("Particle3"));
         Assert.Contains("[ad] AdMob interstitial", Engine.log);
         Run("wait 1.1");
@@ -126,7 +126,7 @@ public class JobTests
         Engine.log.Clear();
         Time.timeScale = 1;
         Run("enter Plane10");
-        Assert.Equal(100, CounterTimer.timeSinceStart);
+        Assert.Equal(100, CounterTimer.timeRemaining);
         Assert.DoesNotContain("[ad] AdMob interstitial", Engine.log);
     }
 
@@ -166,11 +166,11 @@ public class JobTests
     public void CountdownStartsWithTheLevelGuiAndFailsOnceAtZero()
     {
         Run("load Level", "wait 30");
-        Assert.Equal(60, CounterTimer.timeSinceStart);
+        Assert.Equal(60, CounterTimer.timeRemaining);
         Run("wait 18.5");
         Assert.True(Drawn("label timertext (130, 115, 300, 50) \"49\""));
         Run("wait 60");
-        Assert.Equal(0, CounterTimer.timeSinceStart);
+        Assert.Equal(0, CounterTimer.timeRemaining);
         Assert.Equal(1, Engine.log.Count(l => l == "level failed"));
     }
 
@@ -194,7 +194,7 @@ public class JobTests
     public void BridgeShowsAfterTheMissionTime()
     {
         Run("pref showcam 1", "pref LevelSelected 2", "load Level");
-        CounterTimer.timeSinceStart = 1000;
+        CounterTimer.timeRemaining = 1000;
         Run("wait 139.5");
         Assert.False(Active("Bridge"));
         Run("wait 1");
@@ -225,7 +225,7 @@ public class JobTests
     public void MainCameraKeepsItsHeight()
     {
         Run("pref showcam 1", "load Level");
-        CounterTimer.timeSinceStart = 1000;
+        CounterTimer.timeRemaining = 1000;
         Run("wait 101");
         Of("MainCamera").position = new Vector3(3, 2, 1);
         Run("wait 0.1");
