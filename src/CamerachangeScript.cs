@@ -24,8 +24,8 @@ public class CamerachangeScript : MonoBehaviour {
         else
         {
             showgui = true;
-            GUI_Controller.pausehide_btn = true;
-            CounterTimer.Timerhide_btn = true;
+            GUI_Controller.showPauseButton = true;
+            CounterTimer.showTimer = true;
             CounterTimer.timerRunning = true;
             MainCamera.SetActive(true);
             CameraPath.SetActive(false);
@@ -35,8 +35,8 @@ public class CamerachangeScript : MonoBehaviour {
    void Invokecall()
     {
         showgui = true;
-        GUI_Controller.pausehide_btn = true;
-        CounterTimer.Timerhide_btn = true;
+        GUI_Controller.showPauseButton = true;
+        CounterTimer.showTimer = true;
         CounterTimer.timerRunning = true;
         MainCamera.SetActive(true);
         CameraPath.SetActive(false);

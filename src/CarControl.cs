@@ -2,6 +2,6 @@ using UnityEngine;
 
 public class CarControl : MonoBehaviour
 {
-    public static bool hiderace_speedbtn;
-    public static bool scorehide_btn;
+    public static bool showRaceSpeedButtons;
+    public static bool showScore;
 }

@@ -23,7 +23,7 @@ public class CounterTimer : MonoBehaviour
     bool show_AD;
     public bool isCalled;
     public int level_Time;
-    public static bool Timerhide_btn;
+    public static bool showTimer;
     public GameObject Healthdow;
     public static bool timerRunning;
 	public float originalWidth = 1024; 
@@ -84,7 +84,7 @@ public class CounterTimer : MonoBehaviour
 		var svMat = GUI.matrix; // save current matrix
 		// substitute matrix - only scale is altered from standard
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
-        if (Timerhide_btn == true)
+        if (showTimer == true)
         {
             GUI.DrawTexture(new Rect(25, 100, 188, 72), timerstyle);
             // The int cast drops the fraction, so 9.7 seconds shows as 9.

@@ -14,7 +14,7 @@ public class GUI_Controller : MonoBehaviour {
 	static public bool gameover;
 	public GUIStyle restartstyle,resumestyle,menustyle,nextstyle;
 	static public bool reachedAtPlatform;	
-	static public bool pausehide_btn;
+	static public bool showPauseButton;
 	static public int playerscore;
 	bool show_AD;
 	public AudioClip buttonSound;
@@ -57,7 +57,7 @@ public class GUI_Controller : MonoBehaviour {
 		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);
 
 		if (CamerachangeScript.showgui) {
-			if(pausehide_btn){
+			if(showPauseButton){
 			// The x offset comes from originalWidth, so the button stays 100 reference units from
 			// the right edge at any resolution.
 			if (GUI.Button (new Rect (originalWidth - 100, 80, 80, 86), string.Empty, pausebtn)) {
@@ -73,11 +73,11 @@ public class GUI_Controller : MonoBehaviour {
 			}
 		}
 		if (pause) {
-			pausehide_btn=false;
-			CarControl.hiderace_speedbtn=false;
-			CarControl.scorehide_btn=false;
-			CounterTimer.Timerhide_btn=false;
-			MotorControl.hiderace_speedbtn=false;
+			showPauseButton=false;
+			CarControl.showRaceSpeedButtons=false;
+			CarControl.showScore=false;
+			CounterTimer.showTimer=false;
+			MotorControl.showRaceSpeedButtons=false;
 			PlayerPrefs.SetInt("positonhide",0);
 			PlayerPrefs.SetInt("resetbtnhide",0);
 			PlayerPrefs.SetInt("Resethose",0);
@@ -88,11 +88,11 @@ public class GUI_Controller : MonoBehaviour {
 					PlayerPrefs.SetInt("resetbtnhide",1);
 					PlayerPrefs.SetInt("positonhide",1);
 					pause = false;
-					pausehide_btn=true;
-				    CarControl.hiderace_speedbtn=true;
-				    MotorControl.hiderace_speedbtn=true;
-				    CarControl.scorehide_btn=true;
-                     CounterTimer.Timerhide_btn=true;
+					showPauseButton=true;
+				    CarControl.showRaceSpeedButtons=true;
+				    MotorControl.showRaceSpeedButtons=true;
+				    CarControl.showScore=true;
+                     CounterTimer.showTimer=true;
 					// Undoes the freeze set when pausing.
 					Time.timeScale = 1f;
 					resume = true;
@@ -104,9 +104,9 @@ public class GUI_Controller : MonoBehaviour {
            
 		       Handheld.SetActivityIndicatorStyle (AndroidActivityIndicatorStyle.Large);
 			   Handheld.StartActivityIndicator();
-				CarControl.hiderace_speedbtn=true;
-				MotorControl.hiderace_speedbtn=true;
-				CarControl.scorehide_btn=true;
+				CarControl.showRaceSpeedButtons=true;
+				MotorControl.showRaceSpeedButtons=true;
+				CarControl.showScore=true;
 				PlayerPrefs.SetInt("positonhide",1);
 				player.rigidbody.velocity=Vector3.zero;
 				// Reloads the current scene; Awake then resets the pause and mission flags.
@@ -129,13 +129,13 @@ public class GUI_Controller : MonoBehaviour {
 		if (missionsuccess) {
 			if(show_AD){
 				gameover=false;
-				CounterTimer.Timerhide_btn=false;
-				CarControl.hiderace_speedbtn=false;
+				CounterTimer.showTimer=false;
+				CarControl.showRaceSpeedButtons=false;
 				PlayerPrefs.SetInt("Resethose",0);
 				PlayerPrefs.SetInt("positonhide",0);
 			show_AD=false;	
 			}
-			pausehide_btn=false;
+			showPauseButton=false;
 			GUI.DrawTexture (new Rect (220, 150, 614, 442), Mission_complete_bg);
 			// Set again on every GUI pass, so the game stays frozen while the panel shows.
 			Time.timeScale = 0f;
@@ -172,8 +172,8 @@ public class GUI_Controller : MonoBehaviour {
 
 
 		if (LeveL_Handlers.failed_dialouge) {
-			pausehide_btn=false;
-			CounterTimer.Timerhide_btn=false;
+			showPauseButton=false;
+			CounterTimer.showTimer=false;
 			GUI.DrawTexture (new Rect (220, 150, 614, 442), Gameover_bg);
 			Time.timeScale = 0f;
 

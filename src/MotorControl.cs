@@ -2,5 +2,5 @@ using UnityEngine;
 
 public class MotorControl : MonoBehaviour
 {
-    public static bool hiderace_speedbtn;
+    public static bool showRaceSpeedButtons;
 }
