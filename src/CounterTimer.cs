@@ -19,7 +19,7 @@ public class CounterTimer : MonoBehaviour
     public Texture healthbar;
     public static bool Go;
     public static CounterTimer counterTimer;
-    public static GUI_Controller gUI_Controller;
+    public static GUI_Controller guiController;
     bool show_AD;
     public bool isCalled;
     public int level_Time;
@@ -34,7 +34,7 @@ public class CounterTimer : MonoBehaviour
         // Static handles point at this instance, so the last one to wake wins.
         counterTimer = GetComponent<CounterTimer>();
         // This is null unless the same GameObject also has a GUI_Controller.
-        gUI_Controller = GetComponent<GUI_Controller>();
+        guiController = GetComponent<GUI_Controller>();
         timerRunning = false;
     }
     void Start()
